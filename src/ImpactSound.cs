@@ -1,0 +1,46 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Plays a collision sound chosen by impact speed and ignores further hits for 0.2 seconds.
+/// </summary>
+public class ImpactSound : MonoBehaviour
+{
+    public AudioSource lightimpact;
+    public AudioSource hardimpact;
+    public bool wait;
+
+    void OnCollisionEnter(Collision collision)
+    {
+        if (!wait)
+        {
+            // Any hit faster than 10 passes both checks, so the light and hard sounds play
+            // together.
+            if (collision.relativeVelocity.magnitude > 3)
+            {
+                StartCoroutine(LightEnum());
+            }
+            if (collision.relativeVelocity.magnitude > 10)
+            {
+                StartCoroutine(HardEnum());
+            }
+        }
+    }
+
+    private System.Collections.IEnumerator LightEnum()
+    {  
+        lightimpact.Play();
+        wait = true;
+        yield return new WaitForSeconds(0.2f);
+        wait = false;
+    }
+
+    private System.Collections.IEnumerator HardEnum()
+    {
+        hardimpact.Play();
+        wait = true;
+        yield return new WaitForSeconds(0.2f);
+        wait = false;
+    }
+}
