@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -49,6 +50,26 @@ public abstract class EngineTest : IDisposable
         .GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
         .Where(f => f.FieldType == typeof(GameObject) && f.GetValue(script) is GameObject g && g && g.activeSelf)
         .Select(f => f.Name).OrderBy(n => n).ToArray();
+
+    protected static GameObject Player() => new GameObject("FirstPerson-AIO") { tag = "Player" };
+
+    /// <summary>Delivers a trigger entry by other, as the engine's contacts would.</summary>
+    protected static void Enter(Component trigger, GameObject other) =>
+        trigger.gameObject.SendMessage("OnTriggerEnter", other.GetComponent<Collider>() ?? other.AddComponent<BoxCollider>());
+
+    /// <summary>Delivers a collision with other at that relative speed.</summary>
+    protected static void Hit(Component target, GameObject other, float speed = 0f) =>
+        target.gameObject.SendMessage("OnCollisionEnter", new Collision(other, new Vector3(0f, 0f, speed)));
+
+    protected static Slider Bar(float value = 100f)
+    {
+        Slider s = Make<Slider>("HealthBar");
+        s.maxValue = 100f;
+        s.value = value;
+        return s;
+    }
+
+    protected static bool Unlocked(string achievement) => new Steamworks.Data.Achievement(achievement).State;
 
     protected static void Set(object target, string field, object value) => PlayerLoop.SetField(target, field, value);
 }

@@ -8,10 +8,11 @@ public class WeaponTests : EngineTest
     private const int PlayerLayer = 8;
     private readonly Camera cam;
     private readonly KillCounter kills;
-    private readonly GameObject prefabs = new GameObject("Prefabs");
+    private readonly GameObject prefabs;
 
     public WeaponTests()
     {
+        prefabs = new GameObject("Prefabs");
         prefabs.SetActive(false);
         cam = Make<Camera>("PlayerCamera");
         cam.tag = "MainCamera";
