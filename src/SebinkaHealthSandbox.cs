@@ -2,7 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Same as SebinkaHealthBar, except that death destroys this object.
+/// Like SebinkaHealthBar, except that currentHealth falls with each hit and death destroys this
+/// object.
 /// </summary>
 public class SebinkaHealthSandbox : MonoBehaviour, IDamageable
 {
@@ -21,7 +22,8 @@ public class SebinkaHealthSandbox : MonoBehaviour, IDamageable
     public void TakeDamage(float amount)
     {
         if (isDead) return;
-        // Only the slider is reduced; currentHealth is left at its starting value.
+        // currentHealth falls with the slider, so the sandbox boss dies once it reaches zero.
+        currentHealth -= amount;
         slider.value -= amount;
         breaksound.Play();
         if (currentHealth <= 0)
