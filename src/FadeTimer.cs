@@ -7,6 +7,7 @@ public class FadeTimer : MonoBehaviour
 
     private void Start()
     {
+       thisIsARawImageThatIWillBeUsing = GetComponent<RawImage>();
        Fade();
     }
 
