@@ -134,7 +134,7 @@ public class WorldTests : EngineTest
         trigger.targetObject.transform.position = new Vector3(0f, 0f, 10f);
         trigger.Player = player;
         player.AddComponent<FirstPersonAIO>();
-        player.AddComponent<PlayerMovement>();
+        Wire(player.AddComponent<PlayerMovement>());
         Enter(trigger, new GameObject("Crate"));
         PlayerLoop.Run(1f);
         Assert.Equal(0f, trigger.objectToMove.transform.position.z);

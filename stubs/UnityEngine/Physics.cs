@@ -18,7 +18,7 @@ namespace UnityEngine
         internal abstract Vector3 halfExtents { get; }
         internal abstract float sphereRadius { get; }
 
-        public Rigidbody attachedRigidbody
+        internal Rigidbody attachedRigidbody
         {
             get
             {
@@ -107,10 +107,10 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1f;
 
+        /// <summary>A force acts for one physics step on a body of mass 1.</summary>
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) =>
-            velocity += mode == ForceMode.VelocityChange ? force : force * (Time.fixedDeltaTime / mass);
+            velocity += mode == ForceMode.VelocityChange ? force : force * Time.fixedDeltaTime;
     }
 
     public class CharacterController : Component
@@ -135,7 +135,6 @@ namespace UnityEngine
     {
         public Vector3 point { get; internal set; }
         public Vector3 normal { get; internal set; }
-        public float distance { get; internal set; }
         public Collider collider { get; internal set; }
         public Rigidbody rigidbody => collider.attachedRigidbody;
         public Transform transform => rigidbody != null ? rigidbody.transform : collider.transform;
@@ -165,7 +164,7 @@ namespace UnityEngine
                 if (!c.Cast(origin, dir, radius, out float d, out Vector3 n) || d > best) continue;
                 best = d;
                 found = true;
-                hitInfo = new RaycastHit { point = origin + dir * d - n * radius, normal = n, distance = d, collider = c };
+                hitInfo = new RaycastHit { point = origin + dir * d - n * radius, normal = n, collider = c };
             }
             return found;
         }
