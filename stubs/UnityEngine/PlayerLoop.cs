@@ -137,7 +137,7 @@ namespace UnityEngine
             var c = new Coroutine { owner = owner, routine = routine };
             if (!owner.gameObject.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+                Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return c;
             }
             owner.coroutines.Add(c);
