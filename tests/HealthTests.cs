@@ -91,6 +91,9 @@ public class HealthTests : EngineTest
             Hit(c.script, c.by);
             Assert.Equal(c.left, bar.value);
         }
+        SmallEnemyDamage small = (SmallEnemyDamage)cases[1].script;
+        for (int i = 0; i < 30; i++) Hit(small, player);
+        Assert.Equal(0f, small.healthBar.value);
     }
 
     [Fact]
