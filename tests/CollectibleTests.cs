@@ -49,7 +49,7 @@ public class CollectibleTests : EngineTest
         SceneManager.LoadScene("Level4");
         PlayerLoop.Run(0.1f);
         Assert.False(jerrs.collectibleObject.activeSelf);
-        Assert.Equal("9 / 9", ((TMPro.TextMeshProUGUI)typeof(LilJerrs).GetField("Text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(jerrs)).text);
+        Assert.Equal("9 / 9", Get<TMPro.TextMeshProUGUI>(jerrs, "Text").text);
     }
 
     [Fact]

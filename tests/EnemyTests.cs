@@ -71,7 +71,7 @@ public class EnemyTests : EngineTest
         spawner.SmallEnemy.transform.parent = prefabs.transform;
         spawner.spawntime = 2;
         PlayerLoop.Run(4.1f);
-        Assert.Equal(2, Object.FindObjectsOfType<Transform>().Count(t => t.name == "Small(Clone)"));
+        Assert.Equal(2, Count("Small(Clone)"));
 
         EnemySpawn wave = Wire(Make<EnemySpawn>());
         wave.enemy.SetActive(false);

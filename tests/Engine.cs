@@ -72,4 +72,11 @@ public abstract class EngineTest : IDisposable
     protected static bool Unlocked(string achievement) => new Steamworks.Data.Achievement(achievement).State;
 
     protected static void Set(object target, string field, object value) => PlayerLoop.SetField(target, field, value);
+
+    /// <summary>Reads a private serialized field of the script.</summary>
+    protected static T Get<T>(object target, string field) =>
+        (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+
+    /// <summary>How many active objects bear that name.</summary>
+    protected static int Count(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
 }

@@ -23,7 +23,7 @@ public class SequenceTests : EngineTest
     }
 
     private static Animator Door(FirstBattle battle) =>
-        (Animator)typeof(FirstBattle).GetField("Door", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(battle);
+        Get<Animator>(battle, "Door");
 
     [Fact]
     public void FirstBattleClosesTheDoorRunsItsWavesAndOpensItOnce()

@@ -53,8 +53,6 @@ public class WeaponTests : EngineTest
         PlayerLoop.Run(thenRun);
     }
 
-    private static int Count(string name) => Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
-
     [Fact]
     public void PistolPopsABeanInFiveShotsAndEachImpactGoesASecondLater()
     {
@@ -266,7 +264,7 @@ public class WeaponTests : EngineTest
         card.TakeDamage(10f);
         card.TakeDamage(10f);
         Assert.Equal(1, counter.kills);
-        Animator fall = (Animator)typeof(Target).GetField("CardBean", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(card);
+        Animator fall = Get<Animator>(card, "CardBean");
         Assert.True(fall.GetCurrentAnimatorStateInfo(0).IsName("FallDown"));
         PlayerLoop.Run(3.1f);
         card.TakeDamage(10f);
