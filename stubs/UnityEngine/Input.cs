@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None, Space, Tab, Escape, LeftShift, Alpha1, Alpha2, Alpha3, E, Q, R, Mouse0, Mouse1, Mouse2
+        Space, Tab, Escape, LeftShift, Alpha1, Alpha2, Alpha3, E, Q, R, Mouse0, Mouse1, Mouse2
     }
 
     public static class Input

@@ -80,7 +80,7 @@ namespace UnityEngine
 
             foreach (GameObject g in objects.ToList())
                 if (g.activeInHierarchy) Activated(g, false);
-            foreach (Behaviour b in Live<Behaviour>())
+            foreach (MonoBehaviour b in Live<MonoBehaviour>())
             {
                 if (b.started || !b.awoken) continue;
                 b.started = true;
@@ -189,8 +189,8 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Awake for each component that has not woken yet, then OnEnable (only for those when
-        /// the object was active already).</summary>
+        /// <summary>Awake for each component that has not woken yet, then OnEnable. On an object that was
+        /// already active (becameActive false), only components waking now get them.</summary>
         internal static void Activated(GameObject g, bool becameActive = true)
         {
             foreach (Component c in g.components.ToList())
