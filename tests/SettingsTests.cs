@@ -128,6 +128,26 @@ public class SettingsTests : EngineTest
     }
 
     [Fact]
+    public void QuitKeepsTheSwitchedTogglesForTheNextLaunch()
+    {
+        System.Action level = () =>
+        {
+            pause = Wire(Make<PauseMenu>());
+            Wire(Make<PostProcessingController>()).postProcessVolume = Volume();
+            Wire(Make<OneHitToggle>());
+        };
+        Scenes(level);
+        Object.FindObjectOfType<PostProcessingController>().bloomToggle.isOn = false;
+        Object.FindObjectOfType<OneHitToggle>().OneHitToggler.isOn = true;
+        pause.QuitGame();
+
+        PlayerLoop.Reset();
+        Scenes(level);
+        Assert.False(Object.FindObjectOfType<PostProcessingController>().bloomToggle.isOn);
+        Assert.True(Object.FindObjectOfType<OneHitToggle>().OneHitToggler.isOn);
+    }
+
+    [Fact]
     public void DoubleDamageToggleArmsTheNextScenesPistolAndGoldDressesTheGun()
     {
         PistolScript pistol = null;
@@ -259,6 +279,8 @@ public class SettingsTests : EngineTest
         PlayerLoop.Frame();
         Assert.False(Unlocked("ACH_TOUCH") || Unlocked("ACH_WAIT"));
         Application.Quit();
+        touch = Make<AchievementTouch>();
+        touch.VALUE = "ACH_TOUCH";
         Enter(touch, player);
         Assert.False(Unlocked("ACH_TOUCH"));
     }

@@ -317,11 +317,15 @@ namespace UnityEngine
     {
         public static string loadedLevelName => SceneManager.GetActiveScene().name;
 
-        /// <summary>Sends OnApplicationQuit to every active behaviour and records that the game quit.</summary>
+        /// <summary>Sends OnApplicationQuit to every active behaviour, then destroys every object and
+        /// writes PlayerPrefs to their file, as a normal quit does; records that the game quit.</summary>
         public static void Quit()
         {
             foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
                 if (b.enabled) PlayerLoop.Send(b, "OnApplicationQuit");
+            foreach (GameObject g in PlayerLoop.objects.Where(g => !g.transform.parent).ToList())
+                PlayerLoop.DestroyNow(g);
+            PlayerPrefs.Save();
             PlayerLoop.HasQuit = true;
         }
     }
