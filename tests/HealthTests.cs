@@ -194,8 +194,8 @@ public class HealthTests : EngineTest
     public void PlayerWalksSprintsAndJumpsOnlyFromTheGround()
     {
         var ground = new GameObject("Ground").AddComponent<BoxCollider>();
-        ground.size = new Vector3(100f, 10f, 100f);
-        ground.center = new Vector3(0f, -5f, 0f);
+        ground.size = new Vector3(100f, 1f, 100f);
+        ground.center = new Vector3(0f, -0.5f, 0f);
         player.layer = 8;
         player.transform.position = new Vector3(0f, 1f, 0f);
         PlayerMovement move = player.AddComponent<PlayerMovement>();
@@ -204,6 +204,8 @@ public class HealthTests : EngineTest
         move.groundCheck.parent = player.transform;
         move.groundCheck.localPosition = new Vector3(0f, -1f, 0f);
         move.groundMask = 1;
+        PlayerLoop.Run(2f);
+        Assert.Equal(1f, player.transform.position.y, 1);
 
         Input.SetAxis("Vertical", 1f);
         PlayerLoop.Frame();
@@ -217,8 +219,6 @@ public class HealthTests : EngineTest
         PlayerLoop.Run(1f);
         Assert.Equal(7f, player.transform.position.z - z, 1);
         Input.SetAxis("Vertical", 0f);
-
-        player.transform.position = new Vector3(0f, 1f, 0f);
         PlayerLoop.Frame();
         Input.Press(KeyCode.Space);
         float top = 0f;
@@ -229,5 +229,6 @@ public class HealthTests : EngineTest
             top = Mathf.Lerp(top, player.transform.position.y, player.transform.position.y > top ? 1f : 0f);
         }
         Assert.InRange(top, 1.8f, 2.1f);
+        Assert.Equal(1f, player.transform.position.y, 1);
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's physics: axis-aligned box, sphere and capsule colliders for ray,
-// sphere cast and overlap queries, and bodies moved by their velocity. Contacts are not detected:
+// sphere cast and overlap queries, bodies moved by their velocity, and a character controller that stops at colliders. Contacts are not detected:
 // the host delivers OnTriggerEnter/OnCollisionEnter with GameObject.SendMessage.
 using System;
 using System.Linq;
@@ -113,9 +113,35 @@ namespace UnityEngine
             velocity += mode == ForceMode.VelocityChange ? force : force * Time.fixedDeltaTime;
     }
 
+    /// <summary>An upright capsule of radius 0.5 and height 2 around the object's position.</summary>
     public class CharacterController : Component
     {
-        public void Move(Vector3 motion) => transform.position += motion;
+        private const float SkinWidth = 0.01f;
+
+        /// <summary>Moves by motion, stopping just short of where the capsule, swept as three spheres along
+        /// its axis, first meets a collider that is not on this object or its children.</summary>
+        public void Move(Vector3 motion)
+        {
+            float length = motion.magnitude;
+            if (length < 1e-6f) return;
+            Vector3 dir = motion / length;
+            float allowed = length;
+            foreach (Collider c in Object.FindObjectsOfType<Collider>())
+            {
+                if (!c.enabled || IsOwn(c.transform)) continue;
+                for (float y = -0.5f; y <= 0.5f; y += 0.5f)
+                    if (c.Cast(transform.position + new Vector3(0f, y, 0f), dir, 0.5f, out float d, out _))
+                        allowed = Math.Min(allowed, Math.Max(0f, d - SkinWidth));
+            }
+            transform.position += dir * allowed;
+        }
+
+        private bool IsOwn(Transform t)
+        {
+            for (; t != null; t = t.parent)
+                if (t == transform) return true;
+            return false;
+        }
     }
 
     /// <summary>What OnCollisionEnter receives; the host makes it.</summary>
