@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's physics: axis-aligned box, sphere and capsule colliders for ray,
-// sphere cast and overlap queries, bodies moved by their velocity, and a character controller that stops at colliders. Contacts are not detected:
-// the host delivers OnTriggerEnter/OnCollisionEnter with GameObject.SendMessage.
+// sphere cast and overlap queries, bodies moved by their velocity, and a character controller that
+// stops at colliders. Contacts are not detected: the host delivers OnTriggerEnter/OnCollisionEnter
+// with GameObject.SendMessage.
 using System;
 using System.Linq;
 using UnityEngine.AI;
