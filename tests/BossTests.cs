@@ -152,7 +152,7 @@ public class BossTests : EngineTest
         other.TakeDamage(4000f);
         other.TakeDamage(100f);
         Assert.True(other.isDead);
-        Assert.Equal(0f, other.slider.value);
+        Assert.Equal(0f, other.currentHealth);
     }
 
     [Fact]

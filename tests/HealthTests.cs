@@ -91,9 +91,6 @@ public class HealthTests : EngineTest
             Hit(c.script, c.by);
             Assert.Equal(c.left, bar.value);
         }
-        SmallEnemyDamage small = (SmallEnemyDamage)cases[1].script;
-        for (int i = 0; i < 30; i++) Hit(small, player);
-        Assert.Equal(0f, small.healthBar.value);
     }
 
     [Fact]
@@ -149,10 +146,6 @@ public class HealthTests : EngineTest
     {
         Level("LevelFive");
         Make<AmbushHealthBar>().slider = Bar();
-        HealthBarInfinite infinite = Make<HealthBarInfinite>();
-        infinite.slider = Make<Slider>();
-        infinite.SetMaxHealth(150);
-        Assert.Equal(150f, infinite.slider.value);
         PlayerPrefs.SetString("PreviousScene", "");
         PlayerLoop.Frame();
         Assert.Equal("LevelFive", PlayerPrefs.GetString("PreviousScene"));

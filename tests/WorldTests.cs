@@ -82,7 +82,7 @@ public class WorldTests : EngineTest
         }
         Assert.InRange(endlessPlayed.Count, 28, 30);
         Assert.True(speakyPlayed.Count >= 4);
-        Assert.All(speakyPlayed.Select(s => speaky.randonumber), n => Assert.InRange(n, 5, 14));
+        Assert.All(speakyPlayed, s => Assert.InRange(int.Parse(s.Substring(1)), 5, 14));
         Assert.True(randomSource.isPlaying && randomSource.clip.name == "r");
         Assert.True(randomizer.audioSources.All(s => s.isPlaying));
         Assert.Empty(PlayerLoop.Errors);
