@@ -97,12 +97,12 @@ public class BurstPistol : MonoBehaviour
                 // Single fire runs whenever burst is off, including before R is first pressed.
                 if (BurstShot == false)
                     {
-                        // ZoomIn is cleared right after the lerp, so this return step runs for
-                        // only one frame per shot.
+                        // ZoomIn stays set until the view is back at its start, so this return
+                        // step runs on every frame until then.
                         if (ZoomIn == true)
                         {
                             Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView, prevFieldOfView, 0.05f * Time.deltaTime);
-                            ZoomIn = false;
+                            ZoomIn = Mathf.Abs(Camera.main.fieldOfView - prevFieldOfView) > 0.01f;
                         }
 
                         if (Input.GetMouseButtonDown(0))
@@ -120,7 +120,7 @@ public class BurstPistol : MonoBehaviour
                         if (ZoomIn == true)
                         {
                             Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView, prevFieldOfView, 0.05f * Time.deltaTime);
-                            ZoomIn = false;
+                            ZoomIn = Mathf.Abs(Camera.main.fieldOfView - prevFieldOfView) > 0.01f;
                         }
 
                         if (Input.GetMouseButtonDown(0))

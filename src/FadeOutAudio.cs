@@ -14,20 +14,21 @@ public class FadeOutAudio : MonoBehaviour
     }
 
     /// <summary>
-    /// Every entry starts another fade coroutine, and overlapping fades all write the same volume.
+    /// Every entry stops a running fade and starts a new one from the current volume.
     /// </summary>
     public void OnTriggerEnter()
     {
+        StopAllCoroutines();
         StartCoroutine(FadeOut());
     }
 
     /// <summary>
-    /// Volume is interpolated from the value captured in Start, so a later change to the source's
-    /// volume is overwritten on the first frame of the fade.
+    /// Volume is interpolated from the source's volume when the fade starts.
     /// </summary>
     private System.Collections.IEnumerator FadeOut()
     {
         float elapsedTime = 0;
+        startVolume = audioSource.volume;
 
         // With a duration of zero or less the loop never runs and the volume drops to zero at
         // once.

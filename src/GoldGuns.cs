@@ -9,6 +9,8 @@ public class GoldGuns : MonoBehaviour
     public GameObject Object;
     public const string GoldGunsEnabledKey = "GoldGunsEnabled";
     public bool GoldEnabled;
+    // The gun's own material, kept so that GoldToggle can put it back.
+    public Material Original { get; private set; }
 
     public void EnableGold()
     {
@@ -24,6 +26,7 @@ public class GoldGuns : MonoBehaviour
 
     void Start()
     {
+        Original = Object.GetComponent<MeshRenderer>().material;
         // A missing key reads as 0, which leaves the default material in place.
         if (PlayerPrefs.GetInt(GoldGunsEnabledKey) == 1)
         {

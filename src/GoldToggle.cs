@@ -46,9 +46,8 @@ public class GoldToggle : MonoBehaviour
         }
         else
         {
-            // With a null material the renderer draws with the missing-material shader rather than
-            // going back to its original material.
-            Object.GetComponent<MeshRenderer>().material = null;
+            // The renderer goes back to the material it had before gold was applied.
+            Object.GetComponent<MeshRenderer>().material = FindObjectOfType<GoldGuns>().Original;
             Debug.Log("No gold !!!");
         }
     }

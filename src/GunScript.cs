@@ -31,10 +31,10 @@ public class GunScript : MonoBehaviour
         {
             if (ZoomIn == true)
             {
-                // With a factor of 0.05 times the frame time the lerp hardly moves, and ZoomIn is
-                // cleared right away, so the field of view mostly stays at 91.
+                // With a factor of 0.05 times the frame time each step is small, so ZoomIn stays
+                // set and the view eases back over the following seconds.
                 Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView, prevFieldOfView, 0.05f * Time.deltaTime);
-                ZoomIn = false;
+                ZoomIn = Mathf.Abs(Camera.main.fieldOfView - prevFieldOfView) > 0.01f;
             }
             if (Input.GetMouseButtonDown(0))
             {

@@ -15,9 +15,8 @@ public class ImpactSound : MonoBehaviour
     {
         if (!wait)
         {
-            // Any hit faster than 10 passes both checks, so the light and hard sounds play
-            // together.
-            if (collision.relativeVelocity.magnitude > 3)
+            // A hit faster than 10 plays only the hard sound.
+            if (collision.relativeVelocity.magnitude > 3 && collision.relativeVelocity.magnitude <= 10)
             {
                 StartCoroutine(LightEnum());
             }

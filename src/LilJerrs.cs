@@ -3,13 +3,13 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The count is shared across all levels under one key, while collected state is saved per object
-/// name and scene.
+/// The count is shared across all levels under one key and by every collectible in the scene, while
+/// collected state is saved per object name and scene.
 /// </summary>
 public class LilJerrs : MonoBehaviour
 {
     public const string JERRS_SHOT_KEY = "JerrsShot";
-    public int jerrsShot;
+    public static int jerrsShot;
     public AudioSource soundeffect;
     [SerializeField] private TextMeshProUGUI Text;
     [SerializeField] string CollectibleScreen = "CollectibleScreen";

@@ -5,7 +5,8 @@ public class PauseMenu : MonoBehaviour
 {
     public GameObject pauseMenu;
     /// <summary>
-    /// This is static, so it survives scene loads. GoToMainMenu resets it along with timeScale.
+    /// This is static, so it survives scene loads. GoToMainMenu and ContinueGame reset it along with
+    /// timeScale.
     /// </summary>
     public static bool isPaused = false;
 
@@ -78,6 +79,8 @@ public class PauseMenu : MonoBehaviour
 
     public void ContinueGame()
     {
+        Time.timeScale = 1f;
+        isPaused = false;
         string previousSceneName = PlayerPrefs.GetString("PreviousScene");
         SceneManager.LoadScene(previousSceneName);
     }

@@ -53,10 +53,10 @@ public class PistolScript : MonoBehaviour
         {
             if(ZoomIn == true)
             {
-                // With t = 0.05 * deltaTime (about 0.0008 at 60 fps), this step barely moves the
-                // view back, and ZoomIn is cleared after one step.
+                // With t = 0.05 * deltaTime (about 0.0008 at 60 fps), each step moves the view
+                // back a little, and ZoomIn stays set until it is back.
                 Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView, prevFieldOfView, 0.05f * Time.deltaTime);
-                ZoomIn = false;
+                ZoomIn = Mathf.Abs(Camera.main.fieldOfView - prevFieldOfView) > 0.01f;
             }
             if (Input.GetMouseButtonDown(0))
             {

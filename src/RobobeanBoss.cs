@@ -124,11 +124,11 @@ public class RobobeanBoss : MonoBehaviour
     }
 
     /// <summary>
-    /// Battle coroutines are not stopped here, so a running Battle can still switch phases during
-    /// the Ending.
+    /// Stops the running Battle, so no phase switches during or after the Ending.
     /// </summary>
     public void EndPhase()
     {
+        StopAllCoroutines();
         steamnoise.Play();
         LSteam.Emit(8);
         RSteam.Emit(8);

@@ -43,7 +43,8 @@ public class SebinkaGun : MonoBehaviour
         if (detected)
         {
             // Clearing detected in the same step keeps one FixedUpdate from starting more than one
-            // burst.
+            // burst, and stopping the running cycle keeps a second entry from adding another.
+            StopAllCoroutines();
             StartCoroutine(ShootyBro());
             detected = false;
         }

@@ -22,8 +22,8 @@ public class SebinkaHealthBar : MonoBehaviour, IDamageable
     public void TakeDamage(float amount)
     {
         if (isDead) return;
-        // Damage goes straight to the slider; currentHealth stays at startingHealth, so the <= 0
-        // check below only passes if startingHealth is set to zero or less.
+        // currentHealth falls with the slider, so death registers once it reaches zero.
+        currentHealth -= amount;
         slider.value -= amount;
         breaksound.Play();
         if (currentHealth <= 0)

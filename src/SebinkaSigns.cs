@@ -41,7 +41,7 @@ public class SebinkaSigns : MonoBehaviour
     }
 
     // Function to increment signsShot and save the value to PlayerPrefs
-    public void IncreaseSignsShot()
+    public void IncreaseSignsShot(GameObject sign)
     {
         // Check if the signObjects list is not empty
         if (signObjects.Count == 0)
@@ -52,9 +52,8 @@ public class SebinkaSigns : MonoBehaviour
         // Check if there are any remaining non-collected sign objects
         for (int i = 0; i < signObjects.Count; i++)
         {
-            // Marks the first sign not yet collected, in list order, not necessarily the sign that
-            // was shot; does nothing once all are collected.
-            if (!isCollected[i])
+            // Marks the sign that was shot; does nothing if it is already collected.
+            if (!isCollected[i] && signObjects[i] == sign)
             {
                 soundeffect.Play();
                 signsShot++;

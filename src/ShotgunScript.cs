@@ -58,10 +58,10 @@ public class ShotgunScript : MonoBehaviour
                 // after firing, not immediately.
                 if (ZoomIn == true)
                 {
-                    // With a factor of 0.05 times deltaTime the lerp barely moves in one frame, so
-                    // the wider field of view largely persists until the next shot sets it again.
+                    // With a factor of 0.05 times deltaTime the lerp moves little in one frame, so
+                    // ZoomIn stays set and the wider view eases back over the following seconds.
                     Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView, prevFieldOfView, 0.05f * Time.deltaTime);
-                    ZoomIn = false;
+                    ZoomIn = Mathf.Abs(Camera.main.fieldOfView - prevFieldOfView) > 0.01f;
                 }
 
                 if (Input.GetMouseButtonDown(0))

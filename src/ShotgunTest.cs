@@ -47,7 +47,7 @@ public class ShotgunTest : MonoBehaviour
                 if (ZoomIn == true)
                 {
                     Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView, prevFieldOfView, 0.05f * Time.deltaTime);
-                    ZoomIn = false;
+                    ZoomIn = Mathf.Abs(Camera.main.fieldOfView - prevFieldOfView) > 0.01f;
                 }
 
                 if (Input.GetMouseButtonDown(0))

@@ -42,8 +42,8 @@ public class SlowMo : MonoBehaviour
 
     void Update()
     {
-        // Toggle slow-motion on keypress
-        if (Input.GetKeyDown(KeyCode.Q))
+        // Toggle slow-motion on keypress, unless a menu or note has stopped time
+        if (Input.GetKeyDown(KeyCode.Q) && Time.timeScale > 0f)
         {
             slowMotionEnabled = !slowMotionEnabled;
             SlowMotionEffect(slowMotionEnabled);

@@ -38,12 +38,11 @@ public class SpeakyRando : MonoBehaviour
             yield return new WaitForSeconds(randonumber);
 
             int randomIndex;
-            // With only one clip, index 0 repeats forever after the first play, so this loop never
-            // exits.
+            // With only one clip there is no other index, so that clip plays again.
             do
             {
                 randomIndex = UnityEngine.Random.Range(0, audioClips.Count);
-            } while (randomIndex == lastRandomIndex);
+            } while (randomIndex == lastRandomIndex && audioClips.Count > 1);
 
             lastRandomIndex = randomIndex;
 

@@ -457,7 +457,7 @@ public class Target : MonoBehaviour, IDamageable
         {
             if (!IsDead)
             {
-                SebinkaSignsScript.IncreaseSignsShot();
+                SebinkaSignsScript.IncreaseSignsShot(gameObject);
                 plankbreak.Play();
                 Destroy(gameObject);
                 fallplanks.SetActive(true);

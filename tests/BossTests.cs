@@ -62,6 +62,9 @@ public class BossTests : EngineTest
         Assert.True(Unlocked("ACH_MACHINEGARBAGE"));
         Assert.True(boss.elevator.activeSelf);
         Assert.False(boss.TheGuy);
+        PlayerLoop.Run(12f);
+        Assert.Equal(35f, agent.speed);
+        Assert.False(manager.GetComponent<EnemyFollow>().enabled || manager.GetComponent<BeanyBoyWander>().enabled);
     }
 
     [Fact]

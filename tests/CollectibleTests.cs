@@ -20,27 +20,39 @@ public class CollectibleTests : EngineTest
     public void NineStatuesShotAcrossTheLevelsUnlockGoldGunsAndStayGone()
     {
         LilJerrs jerrs = null;
-        Target statue = null;
-        for (int level = 1; level <= 9; level++)
+        var statues = new List<Target>();
+        for (int level = 1; level <= 8; level++)
+        {
+            // The eighth level holds two statues, each with its own counter.
+            int count = level == 8 ? 2 : 1;
             SceneManager.AddScene("Level" + level, () =>
             {
                 Make<SteamIntegration>();
                 Wire(Make<KillCounter>("KCO"));
-                jerrs = Wire(Make<LilJerrs>("LilJerr"));
-                statue = Wire(Make<Target>("Statue"));
-                statue.LilJerrsScript = jerrs;
-                statue.health = 10f;
-                Set(statue, "ObjectType", "LilJerr");
+                statues.Clear();
+                for (int i = 0; i < count; i++)
+                {
+                    jerrs = Wire(Make<LilJerrs>("LilJerr" + i));
+                    Target statue = Wire(Make<Target>("Statue"));
+                    statue.LilJerrsScript = jerrs;
+                    statue.health = 10f;
+                    Set(statue, "ObjectType", "LilJerr");
+                    statues.Add(statue);
+                }
             });
-        for (int level = 1; level <= 9; level++)
+        }
+        for (int level = 1; level <= 8; level++)
         {
             SceneManager.LoadScene("Level" + level);
             PlayerLoop.Run(0.1f);
-            Assert.Equal(level - 1, jerrs.jerrsShot);
-            statue.TakeDamage(10f);
-            statue.TakeDamage(10f);
+            Assert.Equal(level - 1, jerrs.GetJerrsShotCount());
+            foreach (Target statue in statues)
+            {
+                statue.TakeDamage(10f);
+                statue.TakeDamage(10f);
+            }
             PlayerLoop.Frame();
-            Assert.False(statue.JerrStatue);
+            Assert.All(statues, statue => Assert.False(statue.JerrStatue));
         }
         Assert.Equal(9, PlayerPrefs.GetInt("JerrsShot"));
         Assert.Equal(1, PlayerPrefs.GetInt("GoldGunsUnlocked"));
@@ -70,10 +82,13 @@ public class CollectibleTests : EngineTest
         gem.OnCollect = new UnityEvent();
         PlayerLoop.Frame();
 
-        foreach (Target t in targets.Take(5)) t.TakeDamage(1f);
+        targets[5].TakeDamage(1f);
+        Assert.Equal(1, PlayerPrefs.GetInt("CollectibleState_Sign5_" + Application.loadedLevelName));
+        Assert.Equal(0, PlayerPrefs.GetInt("CollectibleState_Sign0_" + Application.loadedLevelName));
+        foreach (Target t in targets.Take(4)) t.TakeDamage(1f);
         PlayerLoop.Frame();
         Assert.Equal(0, PlayerPrefs.GetInt("InvincibilityUnlocked"));
-        targets[5].TakeDamage(1f);
+        targets[4].TakeDamage(1f);
         PlayerLoop.Frame();
         Assert.Equal(1, PlayerPrefs.GetInt("InvincibilityUnlocked"));
         Assert.True(Unlocked("ACH_LIBERATOR"));

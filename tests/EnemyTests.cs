@@ -59,7 +59,8 @@ public class EnemyTests : EngineTest
         PlayerLoop.Run(0.6f);
         Assert.Empty(Bullets());
         Assert.True(gun.guncharge.isPlaying);
-        PlayerLoop.Run(3f);
+        Enter(gun, player);
+        PlayerLoop.Run(4f);
         Assert.Equal(26, Bullets().Length);
     }
 

@@ -55,9 +55,12 @@ public class SettingsTests : EngineTest
     {
         Scenes(() => pause = Wire(Make<PauseMenu>()));
         PlayerPrefs.SetString("PreviousScene", "LevelTwo");
+        pause.PauseGame();
         pause.ContinueGame();
         PlayerLoop.Frame();
         Assert.Equal("LevelTwo", SceneManager.GetActiveScene().name);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(PauseMenu.isPaused);
         pause.QuitGame();
         Assert.True(PlayerLoop.HasQuit);
 
@@ -160,7 +163,7 @@ public class SettingsTests : EngineTest
             gold = Make<GoldGuns>();
             gold.Gold = new Material("Gold");
             gold.Object = new GameObject("Gun");
-            gold.Object.AddComponent<MeshRenderer>();
+            gold.Object.AddComponent<MeshRenderer>().material = new Material("Plain");
             Wire(Make<DoubleDamageToggle>());
             Wire(Make<GoldToggle>());
         });
@@ -177,7 +180,7 @@ public class SettingsTests : EngineTest
         Assert.Equal(20f, pistol.damage);
         Assert.Same(gold.Gold, gold.Object.GetComponent<MeshRenderer>().material);
         Object.FindObjectOfType<GoldToggle>().goldToggle.isOn = false;
-        Assert.Null(gold.Object.GetComponent<MeshRenderer>().material);
+        Assert.Equal("Plain", gold.Object.GetComponent<MeshRenderer>().material.name);
     }
 
     [Fact]

@@ -53,6 +53,13 @@ public class WeaponTests : EngineTest
         PlayerLoop.Run(thenRun);
     }
 
+    /// <summary>The view kicked by a shot eases back toward its start over the next seconds.</summary>
+    private static void AssertViewEasesBack()
+    {
+        PlayerLoop.Run(5f);
+        Assert.InRange(Camera.main.fieldOfView, 60f, 88f);
+    }
+
     [Fact]
     public void PistolPopsABeanInFiveShotsAndEachImpactGoesASecondLater()
     {
@@ -69,6 +76,7 @@ public class WeaponTests : EngineTest
         Assert.Equal(5, Count("Impact(Clone)"));
         PlayerLoop.Run(1.1f);
         Assert.Equal(0, Count("Impact(Clone)"));
+        AssertViewEasesBack();
     }
 
     [Fact]
@@ -149,6 +157,7 @@ public class WeaponTests : EngineTest
         Assert.Equal(90f, bean.health);
         PlayerLoop.Run(0.25f);
         Assert.Equal(70f, bean.health);
+        AssertViewEasesBack();
     }
 
     [Fact]
@@ -165,6 +174,7 @@ public class WeaponTests : EngineTest
         Assert.Equal(150f, near.health);
 
         Object.Destroy(cam.GetComponent<ShotgunScript>());
+        cam.fieldOfView = 60f;
         ShotgunTest test = Weapon<ShotgunTest>();
         test.spherePrefab = Prefab("Marker");
         near.transform.position = new Vector3(0.9f, 0f, 20f);
@@ -172,6 +182,7 @@ public class WeaponTests : EngineTest
         Click();
         Assert.Equal(100f, near.health);
         Assert.Equal(1, Count("Marker(Clone)"));
+        AssertViewEasesBack();
     }
 
     [Fact]
@@ -186,6 +197,7 @@ public class WeaponTests : EngineTest
         Click();
         Assert.Equal(90f, box.health);
         Assert.True(body.velocity.z > 0f);
+        AssertViewEasesBack();
 
         Object.Destroy(gun);
         box.gameObject.SetActive(false);

@@ -32,6 +32,11 @@ public class WorldTests : EngineTest
         PlayerLoop.Frame();
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(2f, voice.pitch);
+
+        Wire(Make<PauseMenu>()).PauseGame();
+        Input.Press(KeyCode.Q);
+        PlayerLoop.Frame();
+        Assert.Equal(0f, Time.timeScale);
     }
 
     [Fact]
@@ -86,6 +91,11 @@ public class WorldTests : EngineTest
         Assert.True(randomSource.isPlaying && randomSource.clip.name == "r");
         Assert.True(randomizer.audioSources.All(s => s.isPlaying));
         Assert.Empty(PlayerLoop.Errors);
+
+        // A list of one clip plays it again rather than waiting for a different one.
+        speaky.audioClips = new List<AudioClip> { Clip("z", 1f) };
+        Assert.True(System.Threading.Tasks.Task.Run(() => PlayerLoop.Run(40f)).Wait(20000));
+        Assert.Equal("z", speakySource.clip.name);
     }
 
     [Fact]
@@ -101,7 +111,13 @@ public class WorldTests : EngineTest
         Enter(fade, player);
         PlayerLoop.Run(1f);
         Assert.Equal(0.4f, fade.audioSource.volume, 1);
-        PlayerLoop.Run(1.1f);
+        Enter(fade, player);
+        PlayerLoop.Frame();
+        Assert.InRange(fade.audioSource.volume, 0.3f, 0.4f);
+        PlayerLoop.Run(2.1f);
+        Assert.Equal(0f, fade.audioSource.volume);
+        Enter(fade, player);
+        PlayerLoop.Run(0.5f);
         Assert.Equal(0f, fade.audioSource.volume);
 
         Enter(once, player);

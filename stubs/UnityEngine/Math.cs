@@ -158,6 +158,7 @@ namespace UnityEngine
     {
         public const float PI = (float)Math.PI;
 
+        public static float Abs(float f) => Math.Abs(f);
         public static float Sqrt(float f) => (float)Math.Sqrt(f);
         public static float Sin(float f) => (float)Math.Sin(f);
         public static float Clamp01(float value) => value < 0f ? 0f : value > 1f ? 1f : value;

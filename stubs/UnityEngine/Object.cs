@@ -245,6 +245,11 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName) =>
             StartCoroutine((IEnumerator)PlayerLoop.FindMethod(GetType(), methodName, false).Invoke(this, null));
 
+        public void StopAllCoroutines()
+        {
+            foreach (Coroutine c in coroutines.ToList()) PlayerLoop.Stop(c);
+        }
+
         /// <summary>Calls the named method after time seconds of game time.</summary>
         public void Invoke(string methodName, float time) => PlayerLoop.invokes.Add((this, methodName, Time.time + time));
 

@@ -169,7 +169,7 @@ namespace UnityEngine
             }
         }
 
-        private static void Stop(Coroutine c)
+        internal static void Stop(Coroutine c)
         {
             c.done = true;
             coroutines.Remove(c);
