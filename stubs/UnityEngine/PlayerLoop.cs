@@ -207,7 +207,7 @@ namespace UnityEngine
             foreach (Component c in g.components.ToList())
             {
                 if (c is Behaviour b && b.awoken && b.enabled) Send(b, "OnDisable");
-                if (c is MonoBehaviour m) foreach (Coroutine co in m.coroutines.ToList()) Stop(co);
+                if (c is MonoBehaviour m) m.StopAllCoroutines();
             }
         }
 
@@ -237,7 +237,7 @@ namespace UnityEngine
             if (c.destroyed) return;
             if (c is Behaviour b && b.awoken && b.enabled && c.gameObject.activeInHierarchy) Send(b, "OnDisable");
             if (c.awoken) Send(c, "OnDestroy");
-            if (c is MonoBehaviour m) foreach (Coroutine co in m.coroutines.ToList()) Stop(co);
+            if (c is MonoBehaviour m) m.StopAllCoroutines();
             c.destroyed = true;
         }
 
