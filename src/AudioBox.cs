@@ -40,7 +40,7 @@ public class AudioBox : MonoBehaviour
         Tape.Play();
         // waittime is whole seconds. The caption stays up waittime + 1 s after the tape starts,
         // and the whole sequence lasts waittime + 2.85 s.
-        yield return new WaitForSeconds(((float)this.waittime));
+        yield return new WaitForSeconds(waittime);
         yield return new WaitForSeconds(1f);
         text.SetActive(false);
         yield return new WaitForSeconds(0.25f);

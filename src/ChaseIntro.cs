@@ -50,7 +50,7 @@ public class ChaseIntro : MonoBehaviour
         yield return new WaitForSeconds(21f);
         Sebellion.Play();
         yield return new WaitForSeconds(4f);
-        this.Door.Play(DoorBmmm, 0, 0f);
+        Door.Play(DoorBmmm, 0, 0f);
         Door2.Play(DoorBmmm2, 0, 0f);
         doornoise.Play();
         doornoise2.Play();

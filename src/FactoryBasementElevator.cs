@@ -61,6 +61,6 @@ public class FactoryBasementElevator : MonoBehaviour
         // The real lift contents are swapped in as the door animation starts.
         LiftStuff.SetActive(true);
         FakeStuff.SetActive(false);
-        this.Door.Play(DoorOpen, 0, 0f);
+        Door.Play(DoorOpen, 0, 0f);
     }
 }
