@@ -33,19 +33,19 @@ public class KillCounter : MonoBehaviour
 
         if (kills == 250)
         {
-            Steamworks.Data.Achievement achievement2 = new Steamworks.Data.Achievement("ACH_AG_PROFESSIONAL");
-            achievement2.Trigger(true);
+            Steamworks.Data.Achievement achievement = new Steamworks.Data.Achievement("ACH_AG_PROFESSIONAL");
+            achievement.Trigger(true);
         }
 
         if (kills == 375)
         {
-            Steamworks.Data.Achievement achievement3 = new Steamworks.Data.Achievement("ACH_AG_BUSINESS");
-            achievement3.Trigger(true);
+            Steamworks.Data.Achievement achievement = new Steamworks.Data.Achievement("ACH_AG_BUSINESS");
+            achievement.Trigger(true);
         }
         if (kills == 500)
         {
-            Steamworks.Data.Achievement achievement4 = new Steamworks.Data.Achievement("ACH_AG_COLLECTOR");
-            achievement4.Trigger(true);
+            Steamworks.Data.Achievement achievement = new Steamworks.Data.Achievement("ACH_AG_COLLECTOR");
+            achievement.Trigger(true);
             // This is the stored unlock that MenuScript reads to enable the double damage option.
             PlayerPrefs.SetInt("DoubleDamageUnlocked", 1);
             PlayerPrefs.Save();

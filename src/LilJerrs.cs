@@ -89,8 +89,8 @@ public class LilJerrs : MonoBehaviour
         // stays at 9.
         if (jerrsShot == 9)
         {
-            Steamworks.Data.Achievement achievement4 = new Steamworks.Data.Achievement("ACH_ACUTE");
-            achievement4.Trigger(true);
+            Steamworks.Data.Achievement achievement = new Steamworks.Data.Achievement("ACH_ACUTE");
+            achievement.Trigger(true);
             PlayerPrefs.SetInt("GoldGunsUnlocked", 1);
             PlayerPrefs.Save();
         }

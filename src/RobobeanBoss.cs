@@ -92,8 +92,8 @@ public class RobobeanBoss : MonoBehaviour
         yield return new WaitForSeconds(0.8f);
 
         // Steamworks must already be set up for this achievement call.
-        Steamworks.Data.Achievement a = new Steamworks.Data.Achievement("ACH_MACHINEGARBAGE");
-        a.Trigger(true);
+        Steamworks.Data.Achievement achievement = new Steamworks.Data.Achievement("ACH_MACHINEGARBAGE");
+        achievement.Trigger(true);
         explosion2.Play();
         elevator.SetActive(true);
         Destroy(TheGuy);
