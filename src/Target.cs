@@ -109,7 +109,7 @@ public class Target : MonoBehaviour, IDamageable
     /// Re-arms a CardBoardBean three seconds after it falls, so the same target can be scored
     /// again.
     /// </summary>
-    IEnumerator dt()
+    IEnumerator RearmEnum()
     {
         yield return new WaitForSeconds(3f);
         IsDead = false;
@@ -317,7 +317,7 @@ public class Target : MonoBehaviour, IDamageable
             {
                 CardBean.Play(FallDown, 0, 0f);
                 dingping.Play();
-                StartCoroutine(dt());
+                StartCoroutine(RearmEnum());
                 CardbeanCounterScript.AddKill();
                 IsDead = true;
             }
@@ -349,7 +349,7 @@ public class Target : MonoBehaviour, IDamageable
             {
                 ButtonBoop.Play();
                 buttonobj.SetActive(false);
-                StartCoroutine(du());
+                StartCoroutine(MusicFadeEnum());
                 IsDead = true;
             }
         }
@@ -360,7 +360,7 @@ public class Target : MonoBehaviour, IDamageable
                 ButtonBoop.Play();
                 buttonobj.SetActive(false);
                 music1.Stop();
-                StartCoroutine(du());
+                StartCoroutine(MusicFadeEnum());
                 IsDead = true;
             }
         }
@@ -373,7 +373,7 @@ public class Target : MonoBehaviour, IDamageable
                 // coroutine running on this object keeps going.
                 beanobj.GetComponent<CapsuleCollider>().enabled = false;
                 beanmesh.enabled = false;
-                StartCoroutine(du());
+                StartCoroutine(MusicFadeEnum());
                 IsDead = true;
             }
         }
@@ -449,7 +449,7 @@ public class Target : MonoBehaviour, IDamageable
                 // JerrStatue is destroyed but this object lives on so dv can switch the light back
                 // off.
                 IsDead = true;
-                StartCoroutine(dv());
+                StartCoroutine(FlashEnum());
                 Destroy(JerrStatue);
             }
         }
@@ -482,7 +482,7 @@ public class Target : MonoBehaviour, IDamageable
     /// Fades music2 up from 0.1 to 1 in roughly 0.1 s steps of 0.01 s, holds 1 s, then fades down
     /// to 0 over about 1.65 s; 0.9 is set twice.
     /// </summary>
-    IEnumerator du()
+    IEnumerator MusicFadeEnum()
     {
         music2.volume = 0.1f;
         yield return new WaitForSeconds(0.01f);
@@ -550,7 +550,7 @@ public class Target : MonoBehaviour, IDamageable
     /// <summary>
     /// Flashes JerrLight for 0.05 s.
     /// </summary>
-    IEnumerator dv()
+    IEnumerator FlashEnum()
     {
         JerrLight.SetActive(true);
         yield return new WaitForSeconds(0.05f);

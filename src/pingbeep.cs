@@ -18,7 +18,7 @@ public class pingbeep : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        StartCoroutine(ds());
+        StartCoroutine(OpenEnum());
     }
 
     // Update is called once per frame
@@ -27,7 +27,7 @@ public class pingbeep : MonoBehaviour
         
     }
 
-    private IEnumerator ds()
+    private IEnumerator OpenEnum()
     {
         ping.Play();
         yield return new WaitForSeconds(1.5f);
