@@ -38,18 +38,16 @@ public class CutsceneTrigger : MonoBehaviour
     {
         if (isMoving)
         {
-            // Despite the names, these are elapsed time and normalised progress. For example, with
-            // duration 2 and 1 s elapsed, progress is 0.5.
-            float timeRemaining = Time.time - startTime;
-            float distRemaining = (timeRemaining * 1f) / duration;
+            float timeElapsed = Time.time - startTime;
+            float progress = timeElapsed / duration;
 
             // Lerp position and rotation.
-            objectToMove.transform.position = Vector3.Lerp(startPos, targetObject.transform.position, curve.Evaluate(distRemaining));
-            objectToMove.transform.rotation = Quaternion.Lerp(startRot, targetObject.transform.rotation, curve.Evaluate(distRemaining));
+            objectToMove.transform.position = Vector3.Lerp(startPos, targetObject.transform.position, curve.Evaluate(progress));
+            objectToMove.transform.rotation = Quaternion.Lerp(startRot, targetObject.transform.rotation, curve.Evaluate(progress));
 
             // Lerp clamps t to 0..1, so a curve ending at 1 lands exactly on the target even if
             // the last frame overshoots.
-            if (distRemaining >= 1f)
+            if (progress >= 1f)
                 isMoving = false;
         }
     }
