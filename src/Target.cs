@@ -309,8 +309,8 @@ public class Target : MonoBehaviour, IDamageable
                 achievement.Trigger();
             }
         }
-        // Not destroyed; IsDead is cleared by dt, so this target can be knocked down again after
-        // three seconds.
+        // Not destroyed; IsDead is cleared by RearmEnum, so this target can be knocked down again
+        // after three seconds.
         if (ObjectType == "CardBoardBean")
         {
             if (!IsDead)
@@ -369,8 +369,8 @@ public class Target : MonoBehaviour, IDamageable
             if (!IsDead)
             {
                 BeanPop.Play();
-                // The bean is hidden and made unhittable rather than destroyed, so the du
-                // coroutine running on this object keeps going.
+                // The bean is hidden and made unhittable rather than destroyed, so the
+                // MusicFadeEnum coroutine running on this object keeps going.
                 beanobj.GetComponent<CapsuleCollider>().enabled = false;
                 beanmesh.enabled = false;
                 StartCoroutine(MusicFadeEnum());
@@ -446,8 +446,8 @@ public class Target : MonoBehaviour, IDamageable
             if (!IsDead)
             {
                 LilJerrsScript.IncreaseJerrsShot();
-                // JerrStatue is destroyed but this object lives on so dv can switch the light back
-                // off.
+                // JerrStatue is destroyed but this object lives on so FlashEnum can switch the
+                // light back off.
                 IsDead = true;
                 StartCoroutine(FlashEnum());
                 Destroy(JerrStatue);
